@@ -1,0 +1,15 @@
+#region
+
+
+#endregion
+
+namespace GoogleMobileAds.Api
+{
+    public enum PurchaseResolutionType
+    {
+        Failure,
+        Success,
+        Cancelled,
+        InvalidProduct
+    }
+}

@@ -1,0 +1,4 @@
+public enum ItemEffect
+{
+	Pulsing, Fade, None
+}

@@ -1,0 +1,3 @@
+public enum PressedKeyCode{
+	SpeedUpPressed,SpeedDownPressed,ForwardPressed,BackPressed,LeftPressed,RightPressed,TurnLeftPressed,TurnRightPressed
+}
