@@ -51,7 +51,7 @@ public class PlayerHitBox : MonoBehaviour
 			other.GetComponent <Animation>().PlayQueued("head_hit", QueueMode.PlayNow);
 			
 			other.gameObject.GetComponent<Character3>().isAttack=true;
-			other.GetComponent <Character2>().health -= Damage;
+			other.GetComponent <Character3>().health -= Damage;
 			TIME=10;
 		}
 
