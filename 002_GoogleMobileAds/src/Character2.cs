@@ -138,7 +138,7 @@ public class Character2 : MonoBehaviour {
 			if (isRun) {
 				makeTrue ();
 				GetComponent<Animation>().PlayQueued (run, QueueMode.PlayNow);
-				isWalk = false;
+				isRun = false;
 			}
 			LookAtTarget ();
 			GetComponent<Animation>().PlayQueued (run, QueueMode.CompleteOthers);
