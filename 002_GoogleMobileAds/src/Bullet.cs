@@ -6,8 +6,8 @@ using UnityEngine;
 public class Bullet : MonoBehaviour
 {
     /// <summary>
-    /// Shared by every bullet: each bullet's Start and every hit reset it to 10, which gates hits
-    /// for all bullets at once.
+    /// Shared by every bullet: each bullet's Start and every hit reset it to 10 and each bullet's
+    /// Update lowers it by the frame time, which gates hits for all bullets at once.
     /// </summary>
     public static float TIME;
     public int Damage;
@@ -24,6 +24,7 @@ public class Bullet : MonoBehaviour
     void Update()
     {
         transform.position += transform.forward * Time.deltaTime * 85f;
+        TIME -= Time.deltaTime;
     }
     void OnTriggerEnter(Collider other)
     {
