@@ -103,7 +103,7 @@ public static class Scene1
         var player = gs.player = gm.Player = O("Player", tag: "Player");
         player.AddComponent<BoxCollider>();
         var hand = C<PlayerHitBox>("hand", parent: player);
-        (hand.Damage, hand.kick, hand.punch) = (10, hand.gameObject.AddComponent<AudioSource>(), hand.gameObject.AddComponent<AudioSource>());
+        (hand.Damage, hand.kick, hand.punch) = (50, hand.gameObject.AddComponent<AudioSource>(), hand.gameObject.AddComponent<AudioSource>());
         gm.Enemy1 = Enemy<Character1>("Enemy1", "Enemy", player, ragdoll);
         gm.Enemy2 = Enemy<Character2>("Enemy2", "Enemy1", player, ragdoll);
         gm.Enemy3 = Enemy<Character3>("Enemy3", "Enemy2", player, ragdoll);
@@ -155,7 +155,7 @@ public static class Scene1
         // Two waypoints that hand an AI car on to each other.
         var w0 = C<NextWaypoint>("Waypoint0", -100, 0);
         var w1 = C<NextWaypoint>("Waypoint1", -100, 100);
-        (w0.Previous, w0.Next, w1.Previous, w1.Next) = (w1.transform, w1.transform, w0.transform, w0.transform);
+        (w0.Next, w1.Previous, w1.Next) = (w1.transform, w0.transform, w0.transform);
         w0.gameObject.AddComponent<BoxCollider>();
         w1.gameObject.AddComponent<BoxCollider>();
         var ai = O("AICar", -100, -20, tag: "CAR");
