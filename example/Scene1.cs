@@ -16,11 +16,11 @@ public static class Scene1
         Engine.Frame();
     }
 
-    static GameObject O(string name, float x = 0, float z = 0, GameObject parent = null, string tag = "Untagged", bool active = true, float y = 0)
+    static GameObject O(string name, float x = 0, float z = 0, GameObject parent = null, string tag = "Untagged", bool active = true)
     {
         var o = new GameObject(name) { tag = tag };
         o.transform.SetParent(parent?.transform);
-        o.transform.position = new Vector3(x, y, z);
+        o.transform.position = new Vector3(x, 0, z);
         o.SetActive(active);
         return o;
     }

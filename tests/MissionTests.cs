@@ -5,8 +5,6 @@ using static Play;
 
 public class MissionTests
 {
-    static string At(string name) => Find(name).transform.position.ToString();
-
     /// <summary>The reward shows, is paid and the stage saved; 5 s later scene 1 loads at that stage.</summary>
     static void Completes(int cash, int career)
     {

@@ -30,5 +30,6 @@ static class Play
     }
 
     public static GameObject Find(string name) => Program.Find(name);
+    public static string At(string name) => Find(name).transform.position.ToString();
     public static T Get<T>(string name) where T : class => Find(name).GetComponent<T>();
 }

@@ -5,8 +5,6 @@ using static Play;
 
 public class VehicleTests
 {
-    static string At(string name) => Find(name).transform.position.ToString();
-
     [Fact]
     public void ZonesShowTheEnterButtonsAndRegister()
     {
