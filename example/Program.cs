@@ -39,9 +39,7 @@ public static class Program
         switch (w[0])
         {
             case "wait": Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
-            case "touch":
-                for (int i = w.Length > 3 ? int.Parse(w[3]) : 1; i > 0; i--) Contact(found[0], found[1], "OnTriggerEnter");
-                break;
+            case "touch": Contact(found[0], found[1], "OnTriggerEnter"); break;
             case "leave": Contact(found[0], found[1], "OnTriggerExit"); break;
             case "click":
                 found[0].SendMessage(w[2]);

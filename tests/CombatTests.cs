@@ -17,7 +17,7 @@ public class CombatTests
         Spawn(gm.Enemy3, 10, 10);
         Do("wait 0.02");
         Get<Character1>("Enemy1(Clone)").isAttack = Get<Character2>("Enemy2(Clone)").isAttack = Get<Character3>("Enemy3(Clone)").isAttack = false;
-        Do("touch hand Enemy1(Clone) 26", "touch hand Enemy2(Clone) 26", "touch hand Enemy3(Clone) 26", "touch hand people0 11");
+        Do("wait 0.6", "touch hand Enemy1(Clone)", "touch hand Enemy1(Clone)", "wait 0.6", "touch hand Enemy2(Clone)", "wait 0.6", "touch hand Enemy3(Clone)", "wait 0.3", "touch hand people0");
         int left = 100 - Get<PlayerHitBox>("hand").Damage;
         Assert.Equal((left, true), (Get<Character1>("Enemy1(Clone)").health, Get<Character1>("Enemy1(Clone)").isAttack));
         Assert.Equal((left, true), (Get<Character2>("Enemy2(Clone)").health, Get<Character2>("Enemy2(Clone)").isAttack));
@@ -31,8 +31,12 @@ public class CombatTests
         New(1);
         Do("touch Player teleport(Clone)");
         var player = Find("Player").transform;
-        var enemy = Spawn(Get<GameManager>("GameManager").Enemy2, player.position.x, player.position.z + 30);
+        var gm = Get<GameManager>("GameManager");
+        var enemy = Spawn(gm.Enemy2, player.position.x, player.position.z + 30);
+        var pairs = new[] { gm.Enemy1, gm.Enemy1, gm.Enemy2, gm.Enemy3, gm.Enemy3 };
+        var others = System.Array.ConvertAll(pairs, e => Spawn(e, player.position.x - 40, player.position.z));
         Do("wait 1");
+        Assert.All(others, o => Assert.True(o.GetComponent<Animation>().IsPlaying("run")));
         Assert.True(enemy.GetComponent<Animation>().IsPlaying("run"));
         Assert.InRange(Vector3.Distance(player.position, enemy.transform.position), 25, 28.5f);
         Do("wait 5");
@@ -49,10 +53,10 @@ public class CombatTests
         New(0);
         var person = Find("people0");
         Assert.True(person.GetComponent<Animation>().IsPlaying("walk"));
-        Do("touch hand people0 11", "wait 1");
+        Do("wait 0.3", "touch hand people0", "wait 1");
         Assert.True(person.GetComponent<Animation>().IsPlaying("run"));
         Assert.InRange(Vector3.Distance(Find("Player").transform.position, person.transform.position), 16, 19);
-        Do("touch hand people0 11", "wait 0.04");
+        Do("touch hand people0", "wait 0.04");
         Assert.True(person == null);
         Assert.NotNull(Find("ragdoll(Clone)"));
         Assert.Equal((50, "50"), (PlayerPrefs.GetInt("CASH"), Get<UnityEngine.UI.Text>("Money").text));

@@ -30,12 +30,12 @@ public class ControlTests
     {
         New(1);
         Advertisement.ready = HZInterstitialAd.available = true;
-        Do("touch Player teleport(Clone)", "touch fist Player 25");
+        Do("touch Player teleport(Clone)", "touch fist Player");
         Assert.Equal(100, GameManager.health);
-        Do("touch fist Player");
+        Do("wait 0.5", "touch fist Player");
         Assert.Equal((95, 95f), (GameManager.health, Get<Slider>("playerHealth").value));
         Assert.False(Active("restart"));
-        while (GameManager.health > 1) Do("touch fist Player");
+        while (GameManager.health > 1) Do("wait 0.5", "touch fist Player");
         Do("wait 0.04");
         Assert.Equal((1, 1f), (GameManager.health, Get<Slider>("playerHealth").value));
         Assert.True(Active("restart"));

@@ -19,6 +19,9 @@ public class MissionTests
         Assert.Equal(At("startPOS" + career), At("Player"));
     }
 
+    /// <summary>Two blows of the hand, each after the hand's half-second cooldown.</summary>
+    static void Beats(string enemy) => Do("wait 0.6", $"touch hand {enemy}", "wait 0.6", $"touch hand {enemy}", "wait 0.04");
+
     [Fact]
     public void StageStartPlacesThePlayerAndTheStage()
     {
@@ -64,7 +67,8 @@ public class MissionTests
         New(1);
         Do("touch AICar teleport(Clone)");
         Assert.Equal(0, GameScene.LevelNumber);
-        Do("touch Player teleport(Clone)", "touch hand Enemy1(Clone) 52", "wait 0.04");
+        Do("touch Player teleport(Clone)");
+        Beats("Enemy1(Clone)");
         Assert.Null(Find("Enemy1(Clone)"));
         Assert.NotNull(Find("ragdoll(Clone)"));
         Assert.Equal(At("Destinations1"), At("teleport(Clone)"));
@@ -78,10 +82,10 @@ public class MissionTests
         New(2);
         Do("touch car3 teleport(Clone)");
         Assert.Equal(3, GameScene.LevelNumber);
-        Do("touch hand Enemy1(Clone) 52", "wait 0.04");
+        Beats("Enemy1(Clone)");
         Assert.Equal(1, GameManager.EnemyLeft);
         Assert.Null(Find("teleport(Clone)"));
-        Do("touch hand Enemy3(Clone) 52", "wait 0.04");
+        Beats("Enemy3(Clone)");
         Assert.Equal(At("Destinations2"), At("teleport(Clone)"));
         Do("touch Player teleport(Clone)");
         Completes(1000, 3);
@@ -105,6 +109,8 @@ public class MissionTests
         Do("touch HelliCopter ring5");
         Assert.Equal(0, GameManager.ringsLeft);
         Assert.Equal(6, called);
+        Do("touch HelliCopter ring5", "touch Player ring0");
+        Assert.Equal(0, GameManager.ringsLeft);
         Assert.Equal(At("Destinations3"), At("teleport(Clone)"));
         Do("touch HelliCopter teleport(Clone)");
         Completes(1200, 4);
@@ -112,7 +118,7 @@ public class MissionTests
         New(0);
         GameManager.ringsLeft = 6;
         Find("HelliCheckPoints").SetActive(true);
-        Do("touch Player ring0");
+        Do("touch HelliCopter ring0");
         Assert.Equal(6, GameManager.ringsLeft);
         Assert.False(GameScene.M4Support);
     }
@@ -124,7 +130,8 @@ public class MissionTests
         Do("touch Player teleport(Clone)", "wait 0.04");
         Assert.Equal(2, System.Linq.Enumerable.Count(Engine.Scene, o => o.name == "Gun" && o.activeInHierarchy));
         Assert.True(Get<Animation>("Enemy1(Clone)").IsPlaying("shoot") && Get<Animation>("Enemy3(Clone)").IsPlaying("shoot"));
-        Do("touch hand Enemy1(Clone) 52", "touch hand Enemy3(Clone) 52", "wait 0.04");
+        Beats("Enemy1(Clone)");
+        Beats("Enemy3(Clone)");
         Assert.Equal(At("Destinations4"), At("teleport(Clone)"));
         Do("touch Player teleport(Clone)");
         Completes(2000, 5);

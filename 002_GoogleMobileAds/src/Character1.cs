@@ -16,10 +16,9 @@ public class Character1 : MonoBehaviour
     public string jump;
     public string shoot;
     /// <summary>
-    /// These flags are static, so one enemy's makeTrue rearms the one-shot clips of every
-    /// Character1.
+    /// One set per enemy, so one enemy's makeTrue rearms only its own one-shot clips.
     /// </summary>
-    public static bool isIdle, isWalk, isRun, isPunch, isCross_punch, isKick, isJump, isShoot;
+    public bool isIdle, isWalk, isRun, isPunch, isCross_punch, isKick, isJump, isShoot;
     public static float TiMe;
     public Transform player;
     float distance;

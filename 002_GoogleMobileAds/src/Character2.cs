@@ -13,14 +13,14 @@ public class Character2 : MonoBehaviour {
 	public string kick;
 	public string jump;
 	public string shoot;
-	public static bool isIdle;
-	public static bool isWalk;
-	public static bool isRun;
-	public static bool isPunch;
-	public static bool isCross_punch;
-	public static bool isKick;
-	public static bool isJump;
-	public static bool isShoot;
+	public bool isIdle;
+	public bool isWalk;
+	public bool isRun;
+	public bool isPunch;
+	public bool isCross_punch;
+	public bool isKick;
+	public bool isJump;
+	public bool isShoot;
 	public static float TiMe;
 	public Transform player;
 	private float distance;
@@ -81,7 +81,6 @@ public class Character2 : MonoBehaviour {
 
 	/// <summary>
 	/// Re-arms every one-shot flag so that the next branch entered restarts its clip with PlayNow.
-	/// All flags except isAttack are static, so every Character2 shares them.
 	/// </summary>
 	void makeTrue(){
 		isWalk = true;

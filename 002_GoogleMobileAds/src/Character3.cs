@@ -16,9 +16,9 @@ public class Character3 : MonoBehaviour
     public string jump;
     public string shoot;
     /// <summary>
-    /// Static, so shared by every Character3 but separate from Character1's flags.
+    /// One set per enemy, so another Character3's makeTrue leaves this one's clips alone.
     /// </summary>
-    public static bool isIdle, isWalk, isRun, isPunch, isCross_punch, isKick, isJump, isShoot;
+    public bool isIdle, isWalk, isRun, isPunch, isCross_punch, isKick, isJump, isShoot;
     public static float TiMe;
     public Transform player;
     float distance;

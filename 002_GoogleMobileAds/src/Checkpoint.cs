@@ -4,6 +4,7 @@ using UnityEngine;
 public class Checkpoint : MonoBehaviour 
 {
 	public Action CheckpointActivated;
+	private bool passed;
 
 	// Use this for initialization
 	private void Start () 
@@ -17,13 +18,14 @@ public class Checkpoint : MonoBehaviour
 	
 	}
 
-	private void OnTriggerEnter()
+	private void OnTriggerEnter(Collider other)
 	{
-		if (GameScene.LevelNumber == 4)
+		// Each ring counts once, and only for the helicopter.
+		if (GameScene.LevelNumber == 4 && other.CompareTag("HelliCopter") && !passed)
 		{
+			passed = true;
 			GameManager.ringsLeft--;
 			Debug.Log(GameManager.ringsLeft);
-			// Repeat passes drive the count below zero, and <= still unlocks.
 			if(GameManager.ringsLeft <= 0 )
 			{
 				GameScene.M4Support = true;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class EnemyHitBox : MonoBehaviour
 {
-    public static float TIME;
+    public float TIME;
     public static int damage;
     public AudioSource kick;
     public AudioSource punch;
@@ -17,13 +17,11 @@ public class EnemyHitBox : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-
+        TIME -= Time.deltaTime;
     }
     void OnTriggerEnter(Collider other)
     {
-        // The shared timer drops one frame time per contact; at 0.02 s it takes 26 contacts after
-        // a reset before damage lands.
-        TIME -= Time.deltaTime;
+        // Update lowers the timer each frame, so damage lands at most every half second.
         if (other.CompareTag("Player") && TIME < 9.5f)
         {
             kick.Play();

@@ -3,21 +3,21 @@ using UnityEngine;
 public class People : MonoBehaviour
 {
 
-	public static bool isIdle;
+	public bool isIdle;
 
-	public static bool isWalk;
+	public bool isWalk;
 
-	public static bool isRun;
+	public bool isRun;
 
-	public static bool isPunch;
+	public bool isPunch;
 
-	public static bool isCross_punch;
+	public bool isCross_punch;
 
-	public static bool isKick;
+	public bool isKick;
 
-	public static bool isJump;
+	public bool isJump;
 
-	public static bool isShoot;
+	public bool isShoot;
 
 	public string idle, walk, run, punch, cross_punch, kick, jump, shoot;
 

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class PlayerHitBox : MonoBehaviour
 {
-	public static float TIME;
+	public float TIME;
 	public int Damage;
 
 	public AudioSource kick;
@@ -15,13 +15,11 @@ public class PlayerHitBox : MonoBehaviour
 	}
 	void Update ()
 	{
-		
-	
+		TIME -= Time.deltaTime;
 	}
 	
 	void OnTriggerEnter (Collider other)
 	{
-		TIME -= Time.deltaTime;
 		if (other.CompareTag("Enemy") && TIME<9.5f)
 		{
 		 	punch.Play();
