@@ -101,7 +101,7 @@ public class Character1 : MonoBehaviour
 
     void ReplaceWithRagdoll()
     {
-        GameObject newObj = Instantiate(ragdoll, transform.position, transform.rotation) as GameObject;
+        GameObject newObj = Instantiate(ragdoll, transform.position, transform.rotation);
         // When the last counted enemy dies, the current level's support flag is set.
         GameManager.EnemyLeft--;
         if (GameManager.EnemyLeft <= 0)

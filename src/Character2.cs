@@ -39,8 +39,6 @@ public class Character2 : MonoBehaviour {
 		if (GameScene.LevelNumber == 5) {
 			Gun.gameObject.SetActive (true); // enemy gun
 		}
-
-	return;
 	}
 	
 	 void FixedUpdate()
@@ -95,7 +93,7 @@ public class Character2 : MonoBehaviour {
 	}
 
 	void ReplaceWithRagdoll(){
-		var newRagdoll = Instantiate(ragdoll,this.transform.position, this.transform.rotation) as GameObject;
+		var newRagdoll = Instantiate(ragdoll,this.transform.position, this.transform.rotation);
 
 		GameManager.EnemyLeft -= 1;
 		// Any level other than 2, 3 or 5 unlocks no support.

@@ -100,7 +100,7 @@ public class Character3 : MonoBehaviour
 
     void ReplaceWithRagdoll()
     {
-        GameObject newObj = Instantiate(ragdoll, transform.position, transform.rotation) as GameObject;
+        GameObject newObj = Instantiate(ragdoll, transform.position, transform.rotation);
         // The last counted enemy to die sets the support flag for levels 2, 3 or 5.
         GameManager.EnemyLeft--;
         if (GameManager.EnemyLeft <= 0)

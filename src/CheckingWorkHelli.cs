@@ -52,7 +52,7 @@ public class CheckingWorkHelli : MonoBehaviour
             // s.
             nextFire = Time.time + fireRate;
             Instantiate(Bullet, BulletPosition.transform.position, BulletPosition.transform.rotation);
-            GameObject fire = Instantiate(muzzleFX, MuzzlePoint.transform.position, MuzzlePoint.transform.rotation) as GameObject;
+            GameObject fire = Instantiate(muzzleFX, MuzzlePoint.transform.position, MuzzlePoint.transform.rotation);
             // The flash is parented to the muzzle so it follows the helicopter, and it is removed
             // after 1.5 s.
             fire.transform.SetParent(MuzzlePoint.transform);

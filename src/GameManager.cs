@@ -157,7 +157,7 @@ public class GameManager : MonoBehaviour {
             //Canvas added
             ControlsInstruction.SetActive(true);
             //minimap added
-            var g = Instantiate(teleport,teleportPOS[0].transform.position,teleportPOS[0].transform.rotation) as GameObject;
+            var g = Instantiate(teleport,teleportPOS[0].transform.position,teleportPOS[0].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
 
             isGameStart = false;
@@ -174,7 +174,7 @@ public class GameManager : MonoBehaviour {
             people[5].gameObject.SetActive(false); 
             people[4].gameObject.SetActive(false);   
             //minimap added
-            var g = Instantiate(teleport,teleportPOS[1].transform.position,teleportPOS[1].transform.rotation) as GameObject;
+            var g = Instantiate(teleport,teleportPOS[1].transform.position,teleportPOS[1].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
 
             isGameStart = false;
@@ -193,7 +193,7 @@ public class GameManager : MonoBehaviour {
             Player.transform.position = startPOS[2].transform.position;
             Player.transform.rotation = startPOS[2].transform.rotation;
             //minimap added
-            var g = Instantiate(teleport,teleportPOS[2].transform.position,teleportPOS[2].transform.rotation) as GameObject;
+            var g = Instantiate(teleport,teleportPOS[2].transform.position,teleportPOS[2].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
 
               isGameStart = false;       
@@ -213,7 +213,7 @@ public class GameManager : MonoBehaviour {
             Player.transform.position = startPOS[3].transform.position;
             Player.transform.rotation = startPOS[3].transform.rotation;
             //minimap added
-            var g = Instantiate(teleport,teleportPOS[3].transform.position,teleportPOS[3].transform.rotation) as GameObject;
+            var g = Instantiate(teleport,teleportPOS[3].transform.position,teleportPOS[3].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
 
 
@@ -234,7 +234,7 @@ public class GameManager : MonoBehaviour {
        Player.transform.position = startPOS[4].transform.position;
        Player.transform.rotation = startPOS[4].transform.rotation;
        //minimap added
-       var g = Instantiate(teleport,teleportPOS[4].transform.position,teleportPOS[4].transform.rotation) as GameObject;
+       var g = Instantiate(teleport,teleportPOS[4].transform.position,teleportPOS[4].transform.rotation);
        bl_MiniMapItem.TarGet = g.transform;
 
        isGameStart = false;
@@ -534,7 +534,7 @@ public class GameManager : MonoBehaviour {
       Instantiate(car1, carPOSs[0].transform.position, carPOSs[0].transform.rotation);
 
 
-        var g = Instantiate(Arrow, ArrowPOSs[0].transform.position, ArrowPOSs[0].transform.rotation) as GameObject;
+        var g = Instantiate(Arrow, ArrowPOSs[0].transform.position, ArrowPOSs[0].transform.rotation);
         // The arrow is parented to its marker and stored in GameScene.Arrow, so EnterCar or
         // EnterHelli can remove it.
         g.transform.SetParent(ArrowPOSs[0].transform);
@@ -557,7 +557,7 @@ public class GameManager : MonoBehaviour {
         Player.transform.position = PlayerPOSs[1].transform.position;
         Player.transform.rotation = PlayerPOSs[1].transform.rotation;
 
-       var e = Instantiate(Enemy1, EnemyPOSs[0].transform.position, EnemyPOSs[0].transform.rotation) as GameObject;
+       var e = Instantiate(Enemy1, EnemyPOSs[0].transform.position, EnemyPOSs[0].transform.rotation);
 
      
         bl_MiniMapItem.TarGet = e.transform;
@@ -574,7 +574,7 @@ public class GameManager : MonoBehaviour {
          EnemyLeft = 2;
         Player.transform.position = PlayerPOSs[2].transform.position;
         Player.transform.rotation = PlayerPOSs[2].transform.rotation;
-       var e = Instantiate(Enemy1, EnemyPOSs[2].transform.position, EnemyPOSs[2].transform.rotation) as GameObject;
+       var e = Instantiate(Enemy1, EnemyPOSs[2].transform.position, EnemyPOSs[2].transform.rotation);
         bl_MiniMapItem.TarGet = e.transform;
         Instantiate(Enemy3, EnemyPOSs[4].transform.position, EnemyPOSs[4].transform.rotation);
       
@@ -616,7 +616,7 @@ public class GameManager : MonoBehaviour {
         Player.transform.position = PlayerPOSs[4].transform.position;
         Player.transform.rotation = PlayerPOSs[4].transform.rotation;
 
-             var e = Instantiate(Enemy1, EnemyPOSs[5].transform.position, EnemyPOSs[5].transform.rotation) as GameObject;
+             var e = Instantiate(Enemy1, EnemyPOSs[5].transform.position, EnemyPOSs[5].transform.rotation);
         bl_MiniMapItem.TarGet = e.transform;
         Instantiate(Enemy3, EnemyPOSs[6].transform.position, EnemyPOSs[6].transform.rotation);
       

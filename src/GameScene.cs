@@ -64,7 +64,7 @@ public class GameScene : MonoBehaviour {
             M2Support = false;
 
 
-            var g = Instantiate(teleport, Destinations[1].transform.position, Destinations[1].transform.rotation) as GameObject;
+            var g = Instantiate(teleport, Destinations[1].transform.position, Destinations[1].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
 
         }
@@ -74,7 +74,7 @@ public class GameScene : MonoBehaviour {
              M3Support = false;
 
 
-            var g = Instantiate(teleport, Destinations[2].transform.position, Destinations[2].transform.rotation) as GameObject;
+            var g = Instantiate(teleport, Destinations[2].transform.position, Destinations[2].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
 
         }
@@ -86,7 +86,7 @@ public class GameScene : MonoBehaviour {
             
              M4Support = false;
 
-            var g = Instantiate(teleport, Destinations[3].transform.position, Destinations[3].transform.rotation) as GameObject;
+            var g = Instantiate(teleport, Destinations[3].transform.position, Destinations[3].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
         }
 
@@ -99,7 +99,7 @@ public class GameScene : MonoBehaviour {
             
           
 
-            var g = Instantiate(teleport, Destinations[4].transform.position, Destinations[4].transform.rotation) as GameObject;
+            var g = Instantiate(teleport, Destinations[4].transform.position, Destinations[4].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
         }   
 
@@ -204,7 +204,7 @@ public class GameScene : MonoBehaviour {
         if (LevelNumber == 1)
         {
 
-            var g = Instantiate(teleport, Destinations[0].transform.position, Destinations[0].transform.rotation) as GameObject;
+            var g = Instantiate(teleport, Destinations[0].transform.position, Destinations[0].transform.rotation);
             bl_MiniMapItem.TarGet = g.transform;
 
             // Hides the mission start text after 5 seconds of scaled time.
@@ -215,7 +215,7 @@ public class GameScene : MonoBehaviour {
         if (LevelNumber == 4)
         {
 
-              var g = Instantiate(teleport, Destinations[0].transform.position, Destinations[0].transform.rotation) as GameObject;
+              var g = Instantiate(teleport, Destinations[0].transform.position, Destinations[0].transform.rotation);
         bl_MiniMapItem.TarGet = g.transform;
 
         Invoke("Deactive", 5f);

@@ -88,7 +88,7 @@ public class People : MonoBehaviour
 
 	void ReplaceWithRagdoll()
 	{
-		GameObject Ragdoll = (GameObject)Instantiate(ragdoll, transform.position, transform.rotation);
+		GameObject Ragdoll = Instantiate(ragdoll, transform.position, transform.rotation);
 		Destroy(gameObject, 0);
 		Destroy(Ragdoll, 15);
 	}
