@@ -19,7 +19,7 @@ public class Character1 : MonoBehaviour
     /// One set per enemy, so one enemy's makeTrue rearms only its own one-shot clips.
     /// </summary>
     public bool isIdle, isWalk, isRun, isPunch, isCross_punch, isKick, isJump, isShoot;
-    public static float TiMe;
+    public static float TIME;
     public Transform player;
     float distance;
     public int health;
@@ -29,7 +29,7 @@ public class Character1 : MonoBehaviour
     void Start()
     {
         GetComponent<Animation>().PlayQueued(idle, QueueMode.PlayNow);
-        TiMe = 50f;
+        TIME = 50f;
         health = 100;
         // True while alive; it guards ReplaceWithRagdoll so the ragdoll is spawned once.
         isDead = true;
@@ -101,7 +101,7 @@ public class Character1 : MonoBehaviour
 
     void ReplaceWithRagdoll()
     {
-        GameObject newObj = Instantiate(ragdoll, transform.position, transform.rotation);
+        GameObject newRagdoll = Instantiate(ragdoll, transform.position, transform.rotation);
         // When the last counted enemy dies, the current level's support flag is set.
         GameManager.EnemyLeft--;
         if (GameManager.EnemyLeft <= 0)
@@ -124,7 +124,7 @@ public class Character1 : MonoBehaviour
         }
         Destroy(gameObject, 0);
         // Destroy is deferred to the end of the frame, so this still runs; the ragdoll lasts 15 s.
-        Destroy(newObj, 15f);
+        Destroy(newRagdoll, 15f);
     }
 
     void Level2()

@@ -21,7 +21,7 @@ public class Character2 : MonoBehaviour {
 	public bool isKick;
 	public bool isJump;
 	public bool isShoot;
-	public static float TiMe;
+	public static float TIME;
 	public Transform player;
 	private float distance;
 	public int health;
@@ -30,7 +30,7 @@ public class Character2 : MonoBehaviour {
 
 	void Start () {
 		GetComponent<Animation>().PlayQueued(idle,QueueMode.PlayNow);
-		TiMe = 50f;
+		TIME = 50f;
 		health = 100;
 		// Stays true until the ragdoll is spawned, so FixedUpdate swaps in the ragdoll only once.
 		isDead = true;

@@ -19,7 +19,7 @@ public class Character3 : MonoBehaviour
     /// One set per enemy, so another Character3's makeTrue leaves this one's clips alone.
     /// </summary>
     public bool isIdle, isWalk, isRun, isPunch, isCross_punch, isKick, isJump, isShoot;
-    public static float TiMe;
+    public static float TIME;
     public Transform player;
     float distance;
     public int health;
@@ -29,7 +29,7 @@ public class Character3 : MonoBehaviour
     void Start()
     {
         GetComponent<Animation>().PlayQueued(idle, QueueMode.PlayNow);
-        TiMe = 50f;
+        TIME = 50f;
         health = 100;
         // Stays true until the ragdoll is spawned, so death is handled once.
         isDead = true;
@@ -100,7 +100,7 @@ public class Character3 : MonoBehaviour
 
     void ReplaceWithRagdoll()
     {
-        GameObject newObj = Instantiate(ragdoll, transform.position, transform.rotation);
+        GameObject newRagdoll = Instantiate(ragdoll, transform.position, transform.rotation);
         // The last counted enemy to die sets the support flag for levels 2, 3 or 5.
         GameManager.EnemyLeft--;
         if (GameManager.EnemyLeft <= 0)
@@ -123,7 +123,7 @@ public class Character3 : MonoBehaviour
         }
         Destroy(gameObject, 0);
         // Still runs after the Destroy above, because destruction happens at the end of the frame.
-        Destroy(newObj, 15f);
+        Destroy(newRagdoll, 15f);
     }
 
     void Level2()

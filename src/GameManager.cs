@@ -286,13 +286,13 @@ public class GameManager : MonoBehaviour {
                 }
             }
 
-            // Setting health to 1 keeps this branch from firing again next frame, so the ragdoll
+            // Setting health to 1 keeps this branch from firing again next frame, so the death
             // step and its ad run once per death. The slider then shows 1 unless the game is
             // paused.
             if (health <= 0)
           {
             health = 1;
-            ReplaceWithRagdoll();
+            PlayerDied();
         
            }
 
@@ -359,7 +359,7 @@ public class GameManager : MonoBehaviour {
      /// Shows at most one interstitial, trying Heyzap first and Unity Ads second, then shows the
      /// restart button.
      /// </summary>
-     void ReplaceWithRagdoll()
+     void PlayerDied()
     {
             adbool = true;
         if (adbool)

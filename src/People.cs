@@ -88,9 +88,9 @@ public class People : MonoBehaviour
 
 	void ReplaceWithRagdoll()
 	{
-		GameObject Ragdoll = Instantiate(ragdoll, transform.position, transform.rotation);
+		GameObject newRagdoll = Instantiate(ragdoll, transform.position, transform.rotation);
 		Destroy(gameObject, 0);
-		Destroy(Ragdoll, 15);
+		Destroy(newRagdoll, 15);
 	}
 
 	void Attack()
